@@ -1,0 +1,4 @@
+namespace Wizard.Controls
+{
+	public enum EtchEdge{Top, Bottom};
+}
