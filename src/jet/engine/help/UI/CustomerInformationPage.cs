@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel;
-using System.Windows.Forms;
 
 using jet.engine.help.Data;
 
