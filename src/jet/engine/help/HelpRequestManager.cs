@@ -201,11 +201,12 @@ namespace jet.engine.help
 
                 Directory.CreateDirectory(TechnicalSupportFolder);
                 string helpRequestFile = Path.Combine(TechnicalSupportFolder, "HelpRequest_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".zip");
+                string helpRequestSummaryFile = Path.ChangeExtension(helpRequestFile, ".txt");
                 new FastZip().CreateZip(helpRequestFile, tempFolder, true, null);
-                File.Copy(summaryFile, Path.ChangeExtension(helpRequestFile, ".txt"), true);
+                File.Copy(summaryFile, helpRequestSummaryFile, true);
 
                 m_lastHelpRequestFile = helpRequestFile;
-                m_lastHelpRequestSummaryFile = Path.ChangeExtension(helpRequestFile, ".txt");
+                m_lastHelpRequestSummaryFile = helpRequestSummaryFile;
             }
             finally
             {
@@ -232,11 +233,13 @@ namespace jet.engine.help
         void WriteApplicationSettings(string folder)
         {
             string keyName = m_helpRequestInput.RegistryKey;
-            if (m_helpRequestInput.ApplicationSettingsFile.Length > 0 || keyName.Length == 0)
+            if (m_helpRequestInput.ApplicationSettingsFile.Length > 0)
             {
                 CopyFile(m_helpRequestInput.ApplicationSettingsFile, folder);
                 return;
             }
+            if (keyName.Length == 0)
+                return;
 
             // The key is named with its hive, as in HKEY_CURRENT_USER\Software\Company.
             string hive = keyName.Split('\\')[0];

@@ -17,17 +17,21 @@ namespace jet.engine.help.RecordSource
         public static int MapRecords(byte[] data, RecordSourceSchema schema, RecordOffsetMap map)
         {
             map.Clear();
-            int count = 0;
+            // A Count layout splits at its field delimiter, the others at their record delimiter.
+            bool byFieldCount = schema.RecordDelimiter == RecordDelimiter.Count;
+            byte[] delimiter = Encoding.Default.GetBytes(byFieldCount ? FieldDelimiterText(schema) : RecordDelimiterText(schema));
+            bool quoted = byFieldCount && (schema.FieldDelimiter == FieldDelimiter.QoutedComma || schema.FieldDelimiter == FieldDelimiter.QoutedTab);
+            int records = 0;
             int offset = 0;
             while (offset < data.Length)
             {
-                int end = RecordEnd(data, offset, schema);
+                int end = RecordEnd(data, offset, schema, delimiter, quoted);
                 if (end <= offset)
                     throw new InvalidDataException(string.Format("The record layout (record delimiter {0}, field delimiter {1}) cannot split the data file into records.", schema.RecordDelimiter, schema.FieldDelimiter));
-                map.AddRecord(++count, offset, end - offset);
+                map.AddRecord(++records, offset, end - offset);
                 offset = end;
             }
-            return count;
+            return records;
         }
 
         /// <summary>
@@ -47,21 +51,19 @@ namespace jet.engine.help.RecordSource
             return records;
         }
 
-        static int RecordEnd(byte[] data, int offset, RecordSourceSchema schema)
+        static int RecordEnd(byte[] data, int offset, RecordSourceSchema schema, byte[] delimiter, bool quoted)
         {
             switch (schema.RecordDelimiter)
             {
                 case RecordDelimiter.Fixed:
                     return Math.Min(data.Length, offset + Math.Max(schema.RecordLength, 0));
                 case RecordDelimiter.Count:
-                    bool quoted = schema.FieldDelimiter == FieldDelimiter.QoutedComma || schema.FieldDelimiter == FieldDelimiter.QoutedTab;
-                    byte[] fieldDelimiter = Encoding.Default.GetBytes(FieldDelimiterText(schema));
                     int end = offset;
                     for (int field = 0; field < schema.DataFieldCount && end < data.Length; field++)
-                        end = DelimiterEnd(data, end, fieldDelimiter, quoted);
+                        end = DelimiterEnd(data, end, delimiter, quoted);
                     return end;
                 default:
-                    return DelimiterEnd(data, offset, Encoding.Default.GetBytes(RecordDelimiterText(schema)), false);
+                    return DelimiterEnd(data, offset, delimiter, quoted);
             }
         }
 
