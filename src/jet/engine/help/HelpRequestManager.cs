@@ -162,7 +162,8 @@ namespace jet.engine.help
         /// <summary>
         /// Gathers the selected components in a temporary folder and zips it, under a new name,
         /// into TechnicalSupportFolder, with a copy of its summary beside it. Returns false when
-        /// the temporary folder cannot be set up, which Utils has reported; other failures throw.
+        /// the temporary folder cannot be set up or the configuration files cannot be copied,
+        /// which Utils has reported; other failures throw.
         /// </summary>
         public bool GenerateHelpRequest()
         {
@@ -178,8 +179,9 @@ namespace jet.engine.help
 
                 if (selection.JobFile)
                     CopyFile(input.JobFile, Path.Combine(tempFolder, "Job"));
-                if (selection.ConfigurationFiles && input.ConfigurationFilesPath.Length > 0)
-                    Utils.CopyDirectory(new DirectoryInfo(input.ConfigurationFilesPath), new DirectoryInfo(Path.Combine(tempFolder, "Configuration")), true);
+                if (selection.ConfigurationFiles && input.ConfigurationFilesPath.Length > 0
+                    && !Utils.CopyDirectory(new DirectoryInfo(input.ConfigurationFilesPath), new DirectoryInfo(Path.Combine(tempFolder, "Configuration")), true))
+                    return false;
                 if (selection.RegistrySettings)
                     WriteApplicationSettings(Path.Combine(tempFolder, "Settings"));
                 if (selection.DynamicBitmaps)

@@ -172,7 +172,7 @@ namespace jet.engine.help.UI
                     this.u_dataSourceRecordsTo.Focus();
                     validated = false;
                 }
-                else
+                else if (validated)
                     this.m_componentSelection.DataRecordsTo = number;
             }
             else if (this.u_dataSourceFirst20Records.Checked)

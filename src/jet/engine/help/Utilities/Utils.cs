@@ -42,10 +42,11 @@ namespace jet.engine.help.Utilities
         /// <param name="srcPath">Current folder</param>
         /// <param name="destPath">Folder to copy</param>
         /// <param name="recursive">Is recursion needed</param>
-        public static void CopyDirectory(DirectoryInfo srcPath, DirectoryInfo destPath, bool recursive)
+        /// <returns>False when the copy failed</returns>
+        public static bool CopyDirectory(DirectoryInfo srcPath, DirectoryInfo destPath, bool recursive)
         {
-            // Any exception stops the copy part way through and is only shown in a message box.
-            // The caller gets no signal, and files already copied are left in place.
+            // Any exception stops the copy part way through, is shown in a message box and makes
+            // this return false. Files already copied are left in place.
             try
             {
                 // The destination is created if it is missing. Files with the same name are
@@ -61,12 +62,15 @@ namespace jet.engine.help.Utilities
                 // dest\a\b.
                 if (recursive) //Really copy all sub folders
                     foreach (DirectoryInfo folder in srcPath.GetDirectories())
-                        CopyDirectory(folder, new DirectoryInfo(Path.Combine(destPath.FullName, folder.Name)), recursive);
+                        if (!CopyDirectory(folder, new DirectoryInfo(Path.Combine(destPath.FullName, folder.Name)), recursive))
+                            return false;
             }
             catch (Exception e1)
             {
                 MessageBox.Show(string.Format("Copy Directory Exception: {0}", e1.Message));
+                return false;
             }
+            return true;
         }
 
         /// <summary>
