@@ -356,8 +356,8 @@ namespace jet.engine.help.Data
             m_logFilesPath = serializer.Read("logFilesPath", "");
             m_imagerDebugLogFilesPath = serializer.Read("imagerDebugLogFilesPath", "");
             m_terminalModeLogFilesPath = serializer.Read("terminalModeLogFilesPath", "");
-            // A missing key yields 0 cast to the enum. That need not match the Invalid/Unknown
-            // default the constructor sets.
+            // A missing key yields 0 cast to the enum, the same Invalid/Unknown value the
+            // constructor sets.
             m_recordSourceType = (jet.engine.help.RecordSource.RecordSourceTypes)serializer.Read("recordSourceType", 0);
             m_fieldDelimiter = (jet.engine.help.RecordSource.FieldDelimiter)serializer.Read("fieldDelimiter", 0);
             m_recordDelimiter = (jet.engine.help.RecordSource.RecordDelimiter)serializer.Read("recordDelimiter", 0);
@@ -392,7 +392,7 @@ namespace jet.engine.help.Data
             // A null or empty list prints a single "Unknown" line instead of a numbered section.
             if (m_jetEngineFirmwareVersions != null && m_jetEngineFirmwareVersions.Count>0)
             {
-                sw.WriteLine(String.Format("jet Engine Firmware Version"));
+                sw.WriteLine("jet Engine Firmware Version");
                 int index = 1;
                 foreach (string firmwareVersion in m_jetEngineFirmwareVersions)
                 {
@@ -402,10 +402,10 @@ namespace jet.engine.help.Data
                 }                
             }
             else
-                sw.WriteLine(String.Format("jet Engine Firmware Version: Unknown"));
+                sw.WriteLine("jet Engine Firmware Version: Unknown");
             sw.WriteLine(String.Format("Job file: {0}", m_jobFile));
             sw.WriteLine(String.Format("Data source file: {0}", m_dataFile));
-            sw.WriteLine(String.Format("Data source schema file: {0}", (string)m_dataSourceSchemaFile));
+            sw.WriteLine(String.Format("Data source schema file: {0}", m_dataSourceSchemaFile));
             // These tab-indented lines list the record layout under the schema file line. Enums
             // print by member name, not number.
             sw.WriteLine(String.Format("\tRecordsource Type: {0}", m_recordSourceType.ToString()));
