@@ -1,7 +1,6 @@
 namespace jet.engine.help.Data
 {
 	using System;
-	using System.Xml.Serialization;
 
 	/// <summary>
 	/// Holds one problem report; WriteSummary writes it as labeled text lines under an "[Issue

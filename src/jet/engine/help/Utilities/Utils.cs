@@ -5,9 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-using ICSharpCode.SharpZipLib;
-using ICSharpCode.SharpZipLib.Zip;
-
 namespace jet.engine.help.Utilities
 {
     /// <summary>
