@@ -178,14 +178,14 @@ namespace jet.engine.help
             u_heading.Text = "Successfully generated help request file\n";
             u_heading.Text += "Please follow the instructions below to get technical support";
 
-            FillInsturctions();
+            FillInstructions();
             FillSummary();
 
             SetWizardButtons(Wizard.UI.WizardButtons.Back | Wizard.UI.WizardButtons.Finish);
             this.Cursor = Cursors.Default;
         }
 
-        private void FillInsturctions()
+        private void FillInstructions()
         {
             // Assigning Text replaces any instructions from an earlier visit, then the help
             // request file path is appended.
